@@ -166,10 +166,11 @@ public class GameManager : MonoBehaviour
 		// Example: LevelIndex 3 and TotalScore 200 store 200 + 350 + 300 = 850.
 		int bonus = LevelIndex * 100;
 		PlayerPrefs.SetInt("PlayerScore",TotalScore + 350 + bonus);
-		TotalScore = PlayerPrefs.GetInt("TotalScroe");
+		TotalScore = PlayerPrefs.GetInt("PlayerScore");
 		MarkLevelCompleted();
 		
 		canvasSuccess.SetActive(true);
+		StartCoroutine(WaitForAnimation());
 	}
 	public void LevelUp(bool Yes_C)
 	{

@@ -76,7 +76,10 @@ public class ToyScene : MonoBehaviour
 	
 	public void SetZero()
 	{
-		
+		for(int i = 0; i < Toys.Length; i++)
+		{
+			PlayerPrefs.SetInt(Toys[i].name, 0);
+		}
 	}
 	/// <summary>
 	/// Closes the popup and swaps cameras, then reports success. GameManager.ins must be set in
