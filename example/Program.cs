@@ -30,8 +30,8 @@ public static class Program
 		switch (word[0])
 		{
 			case "wait": Host.Run(Number(word[1])); break;
-			case "enter": GameObject.Find(word[1]).SendMessage("OnTriggerEnter", GameObject.Find(word[2]).GetComponent<Collider>()); break;
-			case "exit": GameObject.Find(word[1]).SendMessage("OnTriggerExit", GameObject.Find(word[2]).GetComponent<Collider>()); break;
+			case "enter":
+			case "exit": GameObject.Find(word[1]).SendMessage(word[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", GameObject.Find(word[2]).GetComponent<Collider>()); break;
 			case "level" when Host.Scene == "LevelSelect": MadLevel.LoadLevelByName(word[1]); break;
 			case "slide": GameObject.Find("Volume").GetComponent<Slider>().value = Number(word[1]); break;
 			default: GameObject.Find(word[0]).SendMessage(word[1], word.Length < 3 ? null : int.TryParse(word[2], out int i) ? i : bool.TryParse(word[2], out bool b) ? b : Number(word[2])); break;
