@@ -46,7 +46,7 @@ using UnityEngine;
 			
 		}
 
-        void Update()
+        void LateUpdate()
         {	
 			
 			

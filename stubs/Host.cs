@@ -1,5 +1,6 @@
 // Stand-in for the engine's player loop, host side: it keeps the scene's objects, builds scenes by
-// name, plays fixed frames of 1/30 s and runs the scripts' Awake, Start, Update and coroutines.
+// name, plays fixed frames of 1/30 s and runs the scripts' Awake, Start, Update, coroutines, the
+// animators' pass and LateUpdate, in the engine's order.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -58,6 +59,8 @@ namespace UnityEngine
 					Begin(r.owner, r.routine);
 				}
 			}
+			foreach (var a in live.OfType<Animator>().Where(a => a)) a.Pose();
+			foreach (var b in live.Where(b => b)) Call(b, "LateUpdate", null);
 			while (loads.Count > 0) Load(loads.Dequeue());
 		}
 

@@ -142,6 +142,11 @@ namespace UnityEngine
 			}
 			return bone;
 		}
+		/// <summary>The animation pass, after Update: with no clips here, a playing state holds each bone at rest.</summary>
+		internal void Pose()
+		{
+			if (state != null) foreach (var bone in bones.Values) bone.rotation = Quaternion.Euler(0, 0, 0);
+		}
 	}
 
 	public class Collider : Component { }

@@ -248,6 +248,8 @@ public class JobTests
 		var player = Find("Player");
 		var arms = player.GetComponent<CartChild>();
 		var animator = player.GetComponent<Animator>();
+		animator.Play("Walk");
+		Play("wait 0.1");
 		var pairs = new[]
 		{
 			(HumanBodyBones.RightUpperArm, arms.RightUpper), (HumanBodyBones.RightLowerArm, arms.RightLower), (HumanBodyBones.RightHand, arms.RightHandC),
