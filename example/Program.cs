@@ -1,5 +1,5 @@
-// The start: registers the game's scenes, loads the menu and plays the player's actions typed on
-// standard input, one a line, until the input ends or the game quits.
+// Plays the game: registers the game's scenes, loads the menu and plays the player's actions
+// typed on standard input, one a line, until the input ends or the game quits.
 using System;
 using System.Globalization;
 using MadLevelManager;

@@ -8,12 +8,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/JOBS.md, played on the start's scenes as the player does.</summary>
-public class JobTests
+/// <summary>Plays each part of the game on the example's scenes, as the player does.</summary>
+public class GameTests
 {
 	readonly StringWriter log = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(log);
 		PlayerPrefs.DeleteAll();
